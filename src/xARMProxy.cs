@@ -1,0 +1,7 @@
+using UnityEngine;
+#if UNITY_IPHONE
+#endif
+
+[ExecuteInEditMode]
+public class xARMProxy : MonoBehaviour {
+}
