@@ -35,10 +35,10 @@ public class GameManager : MonoBehaviour {
 	
 	public void LoadHomeScene(string level){
 		Application.LoadLevel(level);
+		GameReset();
 		StartClassicGameController.ClassicMode = false;
 		StartChallengeGameController.ChallengeMode = false;
 		TimedModeGameController.TimedMode = false;
-		GameReset();
 	}
 	public void LoadStartClassicScene(string level){
 		Application.LoadLevel(level);

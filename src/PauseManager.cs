@@ -6,27 +6,26 @@ public class PauseManager : MonoBehaviour {
 	public GameObject pauseButton;
 
 	/// <summary>
-	/// Every value is flipped, not set, so Pause and UnPause must alternate; they differ only in
-	/// which button they show.
+	/// Every value is set, not flipped, so UnPause also clears a game that was not paused.
 	/// </summary>
 	public void Pause(){
-		canvas.enabled = !canvas.enabled;
+		canvas.enabled = true;
 		// A timeScale of 0 also halts the FixedUpdate timers and WaitForSeconds delays.
-		Time.timeScale = (Time.timeScale == 0) ? 1 : 0;
+		Time.timeScale = 0;
 		playButton.SetActive (true);
 		pauseButton.SetActive (false);
-		PlayerTouchController.pauseCheck = !PlayerTouchController.pauseCheck;
-		Spawn.pauseCheck = !Spawn.pauseCheck;
-		DestroyOnTouch.pauseCheck = !DestroyOnTouch.pauseCheck;
+		PlayerTouchController.pauseCheck = true;
+		Spawn.pauseCheck = true;
+		DestroyOnTouch.pauseCheck = true;
 	}
 	public void UnPause(){
-		canvas.enabled = !canvas.enabled;
-		Time.timeScale = (Time.timeScale == 0) ? 1 : 0;
+		canvas.enabled = false;
+		Time.timeScale = 1;
 		playButton.SetActive (false);
 		pauseButton.SetActive (true);
-		PlayerTouchController.pauseCheck = !PlayerTouchController.pauseCheck;
-		Spawn.pauseCheck = !Spawn.pauseCheck;
-		DestroyOnTouch.pauseCheck = !DestroyOnTouch.pauseCheck;
+		PlayerTouchController.pauseCheck = false;
+		Spawn.pauseCheck = false;
+		DestroyOnTouch.pauseCheck = false;
 	}
 	
 	public void Quit(){

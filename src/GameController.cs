@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 /// <summary>
 /// Shared state lives in static flags, so it outlives scene loads and is visible to every instance.
 /// </summary>
-public class ClassicModeController : MonoBehaviour {
+public class GameController : MonoBehaviour {
 	public static bool gameOn;
 	public static bool isOn = true;
 	public Canvas settingCanvas;
@@ -30,6 +30,7 @@ public class ClassicModeController : MonoBehaviour {
 	public GameObject pauseButton;
 	public PlayerTouchController playerTouchController;
 	public Score score;
+	public StartChallengeGameController challengeGC;
 	
 	//TIMER
 	void FixedUpdate(){
@@ -69,6 +70,14 @@ public class ClassicModeController : MonoBehaviour {
 		StartCoroutine(SpawnClassic());
 		
 	}
+	//challenge rounds run through the scene's challenge controller
+	public void StartChallenegeGame(){
+		ChallengeMode = true;
+		StartChallengeGameController.ChallengeMode = true;
+		StartChallengeGameController.gameOver = false;
+		challengeGC.StartChallenegeGame();
+	}
+
 	//IEnumerator - so that the game can run without evenly spawn
 	public IEnumerator SpawnClassic(){
 		

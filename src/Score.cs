@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Score : MonoBehaviour {
+	public static int score;
+}

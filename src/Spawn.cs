@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Spawn : MonoBehaviour {
+	public static bool pauseCheck;
+}
