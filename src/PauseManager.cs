@@ -6,7 +6,7 @@ public class PauseManager : MonoBehaviour {
 	public GameObject pauseButton;
 
 	/// <summary>
-	/// Every value is set, not flipped, so UnPause also clears a game that was not paused.
+	/// Each sets every value outright, so UnPause also leaves a game that was never paused running.
 	/// </summary>
 	public void Pause(){
 		canvas.enabled = true;
