@@ -29,9 +29,10 @@ public class Level : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The level restarts at 1 on every scene load; the best level comes from PlayerPrefs, 0 if
-		// unset.
+		// The level and its counts restart on every scene load; the best level comes from PlayerPrefs,
+		// 0 if unset.
 		curlevel = 1;
+		ResetNum();
 		highlevel = PlayerPrefs.GetInt("highlevel");
 		
 		UpdateLevel();

@@ -16,7 +16,7 @@
  	}
  	
  	//waits 1 second then loads the level
- 	public IEnumerable waitFor()
+ 	public IEnumerator waitFor()
  	{
     yield return new WaitForSeconds( 1 );
     //waits for 1 second to run this code below

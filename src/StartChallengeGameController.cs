@@ -33,9 +33,10 @@ public class StartChallengeGameController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		// gameOver is cleared first: the spawn loop checks it before its first yield.
+		gameOver =false;
 		StartChallenegeGame();
 		ChallengeMode = true; //for other script
-		gameOver =false;
 		highscoreText.enabled = false;
 		highestlevelText.enabled = false;
 		// Runs after ChallengeMode is set, so the challenge achievement is reported.

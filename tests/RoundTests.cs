@@ -235,6 +235,12 @@ public class RoundTests {
 		Assert.True(l.subTime.enabled);
 		Player.Run(1.1f);
 		Assert.False(l.subTime.enabled);
+
+		// a reload starts the objectives again from zero
+		l.AddEgg();
+		Player.Find<InGameRestart>().OnTouchDown();
+		Player.Run(2 * Player.step);
+		Assert.Equal("       Egg: 0 / 1", Player.Find<Level>().eggText.text);
 	}
 
 	[Fact]
@@ -329,13 +335,19 @@ public class RoundTests {
 	}
 
 	[Fact]
-	public void A_challenge_after_going_home_runs_again() {
+	public void A_challenge_after_going_home_or_restarting_runs_again() {
 		Launch.Round(Launch.Challenge);
 		Miss(Scenes.egg);
 		Player.Find<GameManager>().LoadHomeScene("Menu");
 		Player.Run(Player.step);
 		Assert.Equal(1, Time.timeScale);
 		Launch.Load(Launch.Challenge);
+		Player.Run(1);
+		Assert.False(StartChallengeGameController.gameOver);
+		Assert.Equal(2, Launch.Drops().Count);
+
+		Miss(Scenes.egg);
+		Player.Find<InGameRestart>().OnTouchDown();
 		Player.Run(1);
 		Assert.False(StartChallengeGameController.gameOver);
 		Assert.Equal(2, Launch.Drops().Count);
