@@ -89,10 +89,10 @@ public class TimedModeGameController : MonoBehaviour
         while (timeLeft > 0)
         {
             // Both arrays must be non-empty. The int Random.Range excludes its upper bound.
-            GameObject cm = challengeMode[Random.Range(0, challengeMode.Length)];
+            GameObject animal = challengeMode[Random.Range(0, challengeMode.Length)];
             Vector3 spawnPosition = spawnPoints[Random.Range(0, spawnPoints.Length)].position;
             Quaternion spawnRotation = Quaternion.identity;
-            Instantiate(cm, spawnPosition, spawnRotation);
+            Instantiate(animal, spawnPosition, spawnRotation);
             yield return new WaitForSeconds(Random.Range(0.8f, 0.8f));
         }
         // When the timer is at zero...
