@@ -91,10 +91,10 @@ public class ScoreLevelManager : MonoBehaviour {
 
 	void UpdateHighScore()
 	{
-		int defaultHighScore = PlayerPrefs.GetInt("challengehighscore", 0);
+		int savedHighScore = PlayerPrefs.GetInt("challengehighscore", 0);
 		
 		// Save a new high score
-		if (score > defaultHighScore) 
+		if (score > savedHighScore) 
 		{
 			highscore = score;
 			PlayerPrefs.SetInt("challengehighscore", highscore);
@@ -137,10 +137,10 @@ public class ScoreLevelManager : MonoBehaviour {
 
 	void UpdateHighLevel() 
 	{
-		int defaultHighLevel = PlayerPrefs.GetInt("challengehighlevel", 0);
+		int savedHighLevel = PlayerPrefs.GetInt("challengehighlevel", 0);
 		
 		// Save a new highest level
-		if (curlevel > defaultHighLevel) 
+		if (curlevel > savedHighLevel) 
 		{
 			highlevel = curlevel;
 			PlayerPrefs.SetInt("challengehighlevel", highlevel);
