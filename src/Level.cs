@@ -21,7 +21,7 @@ public class Level : MonoBehaviour {
 	public float bonusTime;
 	
 	public static int numEgg, numRooster;
-	private static int regEgg, regRooster;
+	private static int targetEgg, targetRooster;
 	public static int curlevel;
 	public static int highlevel;
 	
@@ -48,12 +48,12 @@ public class Level : MonoBehaviour {
 	/// </summary>
 	public void UpdateObjectives(){
 		//define
-		regEgg = curlevel;
-		regRooster = curlevel;
+		targetEgg = curlevel;
+		targetRooster = curlevel;
 		
-		eggText.text = "       Egg: " + numEgg + " / " + regEgg;
-		roosterText.text = "       Rooster: " + numRooster + " / " + regRooster; 
-		if (numEgg == regEgg && numRooster == regRooster){
+		eggText.text = "       Egg: " + numEgg + " / " + targetEgg;
+		roosterText.text = "       Rooster: " + numRooster + " / " + targetRooster; 
+		if (numEgg == targetEgg && numRooster == targetRooster){
 			NextLevel();
 		}
 	}
@@ -63,14 +63,14 @@ public class Level : MonoBehaviour {
 	/// </summary>
 	public void AddEgg(){
 		//stop at your own number
-		if(numEgg < regEgg){ numEgg ++;}
-		if(numEgg >= regEgg){ numEgg = regEgg;}
+		if(numEgg < targetEgg){ numEgg ++;}
+		if(numEgg >= targetEgg){ numEgg = targetEgg;}
 		UpdateObjectives();
 	}
 	public void AddRooster(){
 		//stop at your own number
-		if(numRooster < regRooster){ numRooster ++;}
-		if(numRooster >= regRooster) {numRooster = regRooster;}
+		if(numRooster < targetRooster){ numRooster ++;}
+		if(numRooster >= targetRooster) {numRooster = targetRooster;}
 		UpdateObjectives();
 	}
 	
