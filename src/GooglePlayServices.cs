@@ -98,31 +98,31 @@ public class GooglePlayServices : MonoBehaviour {
 		// each later call. Progress 0 reveals an achievement rather than unlocking it.
 		if(numEgg == numEggRookie || numEgg > numEggRookie){
 			//unlock incremental achievement
-			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_1", 25, (bool success) => {});
+			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_1", numEggRookie, (bool success) => {});
 			//unlock normal achievements 
 			Social.ReportProgress("ACHIEVEMENT_ID_2", 0, (bool success) => {});
 		}
 		if(numEgg == numEggNovice || numEgg > numEggNovice){
 			//unlock incremental achievement
-			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_2", 50, (bool success) => {});
+			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_2", numEggNovice, (bool success) => {});
 			//unlock normal achievements 
 			Social.ReportProgress("ACHIEVEMENT_ID_3", 0, (bool success) => {});
 		}
 		if(numEgg == numEggExpert || numEgg > numEggExpert){
 			//unlock incremental achievement
-			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_3", 250, (bool success) => {});
+			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_3", numEggExpert, (bool success) => {});
 			//unlock normal achievements 
 			Social.ReportProgress("ACHIEVEMENT_ID_4", 0, (bool success) => {});
 		}
 		if(numEgg == numEggMaster || numEgg > numEggMaster){
 			//unlock incremental achievement
-			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_4", 500, (bool success) => {});
+			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_4", numEggMaster, (bool success) => {});
 			//unlock normal achievements 
 			Social.ReportProgress("ACHIEVEMENT_ID_5", 0, (bool success) => {});
 		}
 		if(numEgg == numEggChampion || numEgg > numEggChampion){
 			//unlock incremental achievement
-			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_5", 1000, (bool success) => {});
+			PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_5", numEggChampion, (bool success) => {});
 		}
 	}
 	
